@@ -2,7 +2,7 @@ namespace KendoUIMvcApplication3.Models
 {
     using System;
     using System.ComponentModel.DataAnnotations;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Runtime.Serialization;
 
     [Serializable()]
