@@ -3,7 +3,9 @@ namespace KendoUIMvcApplication3.Tests
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.Data.Entity.Core;
+    using System.Data.Entity;
     using System.IO;
+    using System.Linq;
     using System.Runtime.Serialization;
     using KendoUIMvcApplication3.Models;
     using Xunit;
@@ -31,6 +33,33 @@ namespace KendoUIMvcApplication3.Tests
             product.QuantityPerUnit = "10 boxes";
             product.QuantityPerUnit = null;
             Assert.Null(product.QuantityPerUnit);
+        }
+
+        [Fact]
+        public void ContextTracksEditsAndGuardsTheKey()
+        {
+            using (var context = new NorthwindEntities())
+            {
+                var product = Product.CreateProduct(1, "Chai", false);
+                context.Products.Attach(product);
+                var entry = context.ObjectStateManager.GetObjectStateEntry(product);
+                Assert.Equal(EntityState.Unchanged, entry.State);
+
+                product.UnitsInStock = 39;
+                product.ProductName = "Chang";
+                Assert.Equal(EntityState.Modified, entry.State);
+                Assert.Equal(new[] { "ProductName", "UnitsInStock" }, entry.GetModifiedProperties().OrderBy(p => p));
+                Assert.Equal("Chai", entry.OriginalValues["ProductName"]);
+                Assert.Equal(DBNull.Value, entry.OriginalValues["UnitsInStock"]);
+
+                product.ProductID = 1;
+                Assert.Throws<InvalidOperationException>(() => product.ProductID = 2);
+                Assert.Equal(1, product.ProductID);
+
+                var added = Product.CreateProduct(2, "Chang", false);
+                context.Products.AddObject(added);
+                Assert.Equal(EntityState.Added, context.ObjectStateManager.GetObjectStateEntry(added).State);
+            }
         }
 
         [Fact]
